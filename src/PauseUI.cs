@@ -1,0 +1,145 @@
+using UnityEngine;
+
+public class PauseUI : MonoBehaviour {
+    public static PauseUI instance;
+    public Camera RenderingCamera;
+    public Transform BG;
+    public Transform Logo;
+    public Transform[] Buttons = new Transform[10];
+    private Vector3[] OriginalPos = new Vector3[5];
+    private Vector2[] MinTouch = new Vector2[5];
+    private Vector2[] MaxTouch = new Vector2[5];
+    private Vector2 touchScale;
+    private bool ActivatePauseControls = false;
+    private Vector3 touchCord = new Vector3(3000, 3000, 3000);
+    private Vector3 mouseCord;
+    public void Start() {
+        instance = this;
+        ResizeTheAssets();
+        ResizeTheTouchArea();
+        SetTheToggleBtns();
+    }
+    private void ResizeTheAssets() {
+        for (int i = 0; i < Buttons.Length; i++) {
+            Buttons[i].transform.localScale = Buttons[i].transform.localScale * CONTROLLER.MinScaleRatio;
+            Buttons[i].transform.localPosition = new Vector3(Buttons[i].transform.localPosition.x * CONTROLLER.MinScaleRatio, Buttons[i].transform.localPosition.y * CONTROLLER.MinScaleRatio, -1);
+        }
+        for (int i = 0; i < 5; i++) {
+            OriginalPos[i] = Buttons[i * 2].transform.localPosition;
+        }
+        BG.transform.localScale = BG.transform.localScale * CONTROLLER.MaxScaleRatio;
+        BG.transform.localPosition = new Vector3(BG.transform.localPosition.x * CONTROLLER.MinScaleRatio, BG.transform.localPosition.y * CONTROLLER.MinScaleRatio, 0);
+        Logo.transform.localScale = Logo.transform.localScale * CONTROLLER.MinScaleRatio;
+        Logo.transform.localPosition = new Vector3(Logo.transform.localPosition.x * CONTROLLER.MinScaleRatio, Logo.transform.localPosition.y * CONTROLLER.MinScaleRatio, -1);
+    }
+    private void ResizeTheTouchArea() {
+        touchScale = new Vector2(235 * CONTROLLER.MinScaleRatio, 57 * CONTROLLER.MinScaleRatio);
+        for (int i = 0; i < 5; i++) {
+            MinTouch[i] = new Vector2(Buttons[i * 2].transform.localPosition.x - touchScale.x / 2, Buttons[i * 2].transform.localPosition.y + touchScale.y / 2);
+            MaxTouch[i] = new Vector2(Buttons[i * 2].transform.localPosition.x + touchScale.x / 2, Buttons[i * 2].transform.localPosition.y - touchScale.y / 2);
+        }
+    }
+	private void SetTheToggleBtns() {
+        for (int i = 0; i < 5; i++) {
+            Buttons[i * 2].transform.localPosition = OriginalPos[i];
+            Buttons[((i + 1) * 2) - 1].transform.localPosition = CONTROLLER.HIDEPOS;
+        }
+	}
+    public void Update() {
+        if (ActivatePauseControls) {
+            CheckTouchInput();
+            CheckHWInput();
+        }
+    }
+    private void CheckTouchInput() {
+        foreach (Touch touch in Input.touches) {
+            touchCord = RenderingCamera.ScreenToWorldPoint(touch.position);
+        }
+        for (int i = 0; i < 5; i++) {
+            if (touchCord.x > MinTouch[i].x && touchCord.y < MinTouch[i].y && touchCord.x < MaxTouch[i].x && touchCord.y > MaxTouch[i].y) {
+			    Buttons[i * 2].transform.localPosition = CONTROLLER.HIDEPOS;
+			    Buttons[((i + 1) * 2) - 1].transform.localPosition = OriginalPos[i];
+		        if (Input.touchCount == 0) {
+	                Buttons[i * 2].transform.localPosition = OriginalPos[i];
+			        Buttons[((i + 1) * 2) - 1].transform.localPosition = CONTROLLER.HIDEPOS;
+			        JumpToMenu(i);
+					touchCord = new Vector3(3000, 3000, 3000);
+		        }
+            }
+		    else {
+	            Buttons[i * 2].transform.localPosition = OriginalPos[i];
+			    Buttons[((i + 1) * 2) - 1].transform.localPosition = CONTROLLER.HIDEPOS;
+            }
+		}
+	}
+    private void CheckHWInput() {
+        if (Input.GetKeyDown(KeyCode.Escape)) {
+            Time.timeScale = 0;
+            Application.Quit();
+        }
+    }
+    private void JumpToMenu(int page) {
+        switch (page) {
+            case 0 :
+                checkTheScenario();
+                break;
+            case 1 :
+                OptionsUI.instance.ShowOptions();
+                OptionsUI.instance.SetTheToggleBtns();
+                HidePauseMenu();
+                break;
+            case 2 :
+                HelpUI.instance.ShowHelp();
+                HidePauseMenu();
+                break;
+            case 3 :
+                AboutUI.instance.ShowAbout();
+                HidePauseMenu();
+                break;
+            case 4 :
+                callTheGameBack();
+                HidePauseMenu();
+                break;
+        }
+    }
+    private void checkTheScenario() {
+        if (!CONTROLLER.isPaused) {
+            hideTheMenu();
+        }
+        else {
+            hideTheMenu();
+            Screen.sleepTimeout = -1;
+            GameController.instance.ResetTheGame();
+            CONTROLLER.isInGame = true;
+            CONTROLLER.isPaused = false;
+        }
+    }
+    public void hideTheMenu() {
+        GameModeUI.instance.RenderingCamera.gameObject.active = false;
+        GameModeUI.instance.Camera2.gameObject.active = false;
+           GameModeUI.instance.callTheGame();
+        HidePauseMenu();
+    }
+	private void callTheGameBack() {
+		CONTROLLER.isInGame = true;
+        Screen.sleepTimeout = -1;
+        GameController.instance.action = GameController.instance.preAction;
+        GameController.instance.GameCam.gameObject.active = true;
+    }
+    private void HideTheUI() {
+        RenderingCamera.gameObject.active = false;
+        GameModeUI.instance.Camera2.gameObject.active = false;
+    }
+    public void ShowPauseMenu() {
+        CONTROLLER.levelChanged = 1;
+        Invoke("ActivateControls", 0.25f);
+        transform.position = CONTROLLER.SHOWPOS;
+    }
+    private void ActivateControls() {
+        ActivatePauseControls = true;
+    }
+    public void HidePauseMenu() {
+        transform.position = CONTROLLER.HIDEPOS;
+        ActivatePauseControls = false;
+    }
+}
