@@ -606,6 +606,16 @@ public class GameController : MonoBehaviour {
 	}
 	
 	/// <summary>
+	/// Unity tells the script that the application is moved in or out of suspend state
+	/// </summary>
+	/// 
+	void OnApplicationPause(bool pauseStatus){
+		if(pauseStatus){
+			ApplicationPauseOnSuspend();
+		}
+	}
+	
+	/// <summary>
 	/// Resets the game when the play another game is selected from pan
 	/// </summary>
 	/// 
@@ -1169,7 +1179,7 @@ public class GameController : MonoBehaviour {
 			CoinInfo c1 = coin[i];	// get the refrence of here coin class.
 			UpdateVector(c1, false);
 			
-			for(int j = 1; j < noOfCoins; j++){
+			for(int j = 0; j < noOfCoins; j++){
 				if(i == j)continue;
 				CoinInfo c2 = coin[j];	// gets the reference of here coin class.
 				CoinInfo v = new CoinInfo();

@@ -1,0 +1,5 @@
+public class HelpInfo
+{
+	public string title;
+	public string desc;
+}
