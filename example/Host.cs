@@ -99,10 +99,11 @@ public static class Host
 		Frame();
 	}
 
+	// A frame, at the end of which the app is sent to the background.
 	public static void Suspend()
 	{
-		Engine.Suspend();
 		Frame();
+		Engine.Suspend();
 	}
 
 	static Vector2 Lerp(Vector2 a, Vector2 b, float t)
@@ -160,7 +161,11 @@ public static class Host
 		GameObject arrow = GameObject.Find("DirectionArrow");
 		string said = "none";
 		if (instruction.transform.position.z < 3000)
-			instructions.TryGetValue(instruction.renderer.material.mainTextureOffset.y, out said);
+		{
+			float offset = instruction.renderer.material.mainTextureOffset.y;
+			instructions.TryGetValue(offset, out said);
+			said += Format(" (texture offset {0})", offset);
+		}
 		s.AppendLine(Format("game: action {0}, you play {1}, instruction {2}, guide arrow {3}", game.action,
 			GameObject.Find("_WhiteCoinIndicator").transform.position.x < 0 ? "White" : "Black", said,
 			arrow == null ? "off" : Format("on (length {0:0.0})", arrow.transform.localScale.z)));

@@ -58,16 +58,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount
-		{
-			get { return children.Count; }
-		}
-
-		public Transform GetChild(int index)
-		{
-			return children[index];
-		}
-
 		internal Matrix3 worldRotation
 		{
 			get { Refresh(); return rotation; }
@@ -79,13 +69,13 @@ namespace UnityEngine
 			get { return worldRotation * new Vector3(0, 0, 1); }
 		}
 
-		public Vector3 TransformPoint(Vector3 point)
+		internal Vector3 TransformPoint(Vector3 point)
 		{
 			Refresh();
 			return toWorld * point + origin;
 		}
 
-		public Vector3 InverseTransformPoint(Vector3 point)
+		internal Vector3 InverseTransformPoint(Vector3 point)
 		{
 			Refresh();
 			return toLocal * (point - origin);

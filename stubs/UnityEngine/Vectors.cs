@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine's Vector2 and Vector3: the operators the scripts use and the implicit conversions
 // both ways (a Vector2 becomes (x, y, 0)).
-using System.Globalization;
-
 namespace UnityEngine
 {
 	public struct Vector2
@@ -74,11 +72,6 @@ namespace UnityEngine
 		public override int GetHashCode()
 		{
 			return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode();
-		}
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:0.0}, {1:0.0}, {2:0.0})", x, y, z);
 		}
 	}
 }

@@ -127,11 +127,22 @@ public class GameTests
 	{
 		Play.PlayerTurn();
 		Play.Place(Play.Coin("White"), -200, 200);
-		string printed = Play.Printed(() => { Host.Drag(Play.StrikerOnScreen, new Vector2(240, 140)); Play.Settle(); });
-		Assert.Contains("sound strikerRelease at volume 0.67", printed);
+		string printed = Play.Printed(() =>
+		{
+			Host.Drag(Play.StrikerOnScreen, new Vector2(240, 140));
+			Assert.NotNull(GameObject.Find("strikerRelease(Clone)"));
+			Host.Wait(0.5f);	// the clip's length
+			Assert.Null(GameObject.Find("strikerRelease(Clone)"));
+			Assert.Equal(2, Play.Game.action);
+			Play.Settle();
+		});
+		Assert.Contains("sound strikerRelease at volume 0.67", printed);	// a power of 20 out of 30
 		Assert.Matches("sound Pocket at volume (0.[6-9]|1.00)", printed);
 		Assert.Matches("sound coinHit1 at volume 0.[1-9]", printed);
 		Assert.DoesNotContain(Engine.Objects, o => o.name.EndsWith("(Clone)"));
+		printed = Play.Printed(() => { Play.ShootUp(150); Play.Settle(); });	// hard into the top cushion
+		Assert.Contains("sound strikerRelease at volume 1.00", printed);
+		Assert.Matches("sound coinHit2 at volume 0.[1-9]", printed);
 
 		Play.PlayerTurn();
 		CONTROLLER.soundOn = false;
