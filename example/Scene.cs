@@ -77,8 +77,8 @@ public static class Scene
 		Make("YouWin", pictures, 3000, 3000, 3000);
 		Make("YouLose", pictures, 3000, 3000, 3000);
 		Transform buttons = Make("Buttons", page.transform, 0, 0, 0).transform;
-		result.Buttons = Transforms(buttons, new string[] { "PlayAgain", "PlayAgainPressed", "MainMenu", "MainMenuPressed" },
-			new float[] { -100, -100, 100, 100 }, 5, -100);
+		result.Buttons = new Transform[] { Make("PlayAgain", buttons, -100, 5, -100).transform, Make("PlayAgainPressed", buttons, -100, 5, -100).transform,
+			Make("MainMenu", buttons, 100, 5, -100).transform, Make("MainMenuPressed", buttons, 100, 5, -100).transform };
 		result.ResultText = Make("ResultText", page.transform, 0, 5, 50).AddComponent<SpriteText>();
 		AddPage("ResultPage", page.transform, result.Buttons, GameCamera);
 
@@ -185,11 +185,7 @@ public static class Scene
 		optionsUI.Logo = Make("Logo", touchOptions.transform, 0, 270, 0).transform;
 		optionsUI.title = Make("Title", touchOptions.transform, 0, 125, 0).transform;
 		// four transforms a toggle: on, on pressed, off, off pressed
-		optionsUI.Buttons = Transforms(touchOptions.transform,
-			new string[] { "SoundOn", "SoundOnPressed", "SoundOff", "SoundOffPressed", "GuideOn", "GuideOnPressed", "GuideOff", "GuideOffPressed" },
-			new float[8], 50, 0);
-		for (int i = 4; i < 8; i++)
-			optionsUI.Buttons[i].localPosition = new Vector3(0, -50, 0);
+		optionsUI.Buttons = TouchButtons(touchOptions.transform, new string[] { "SoundOn", "SoundOff", "GuideOn", "GuideOff" }, new float[] { 50, 50, -50, -50 });
 		AddPage("OptionsUI", touchOptions.transform, optionsUI.Buttons, UICamera);
 
 		GameObject touchHelp = Parked("HelpUI", ui);
@@ -278,25 +274,10 @@ public static class Scene
 	// A touch screen's buttons: a normal and a pressed transform a slot.
 	static Transform[] TouchButtons(Transform parent, string[] names, float[] ys)
 	{
-		string[] both = new string[names.Length * 2];
-		float[] xs = new float[names.Length * 2];
-		for (int i = 0; i < names.Length; i++)
-		{
-			both[i * 2] = names[i];
-			both[i * 2 + 1] = names[i] + "Pressed";
-		}
-		Transform[] buttons = Transforms(parent, both, xs, 0, 0);
+		Transform[] buttons = new Transform[names.Length * 2];
 		for (int i = 0; i < buttons.Length; i++)
-			buttons[i].localPosition = new Vector3(0, ys[i / 2], 0);
+			buttons[i] = Make(names[i / 2] + (i % 2 == 0 ? "" : "Pressed"), parent, 0, ys[i / 2], 0).transform;
 		return buttons;
-	}
-
-	static Transform[] Transforms(Transform parent, string[] names, float[] xs, float y, float z)
-	{
-		Transform[] transforms = new Transform[names.Length];
-		for (int i = 0; i < names.Length; i++)
-			transforms[i] = Make(names[i], parent, xs[i], y, z).transform;
-		return transforms;
 	}
 
 	static void AddPage(string name, Transform root, Component[] buttons, Camera camera)

@@ -112,7 +112,6 @@ namespace UnityEngine
 		internal GameObject Clone(Transform parent)
 		{
 			GameObject copy = new GameObject(parent == null ? name + "(Clone)" : name, true);
-			copy.activeSelf = true;
 			copy.transform.CopyLocal(transform);
 			if (parent != null)
 				copy.transform.SetParentLocal(parent);
