@@ -134,7 +134,7 @@ public static class Host
 			}
 			foreach (Transform t in page.root.gameObject.GetComponentsInChildren<Transform>())
 			{
-				if (t.localPosition == CONTROLLER.HIDEPOS || t.position.x >= 3000)
+				if (t.position.x >= CONTROLLER.HIDEPOS.x)	// parked
 					continue;
 				SpriteText text = t.gameObject.GetComponent<SpriteText>();
 				if (text != null)

@@ -42,9 +42,9 @@ public class UIButton : MonoBehaviour, IUIObject
 			if (forward.z < 0.999f)
 				continue;
 			Vector3 p = cam.WorldToScreenPoint(transform.position);
-			float scale = Screen.height / (2 * cam.orthographicSize);
+			Vector3 corner = cam.WorldToScreenPoint(transform.position + new Vector3(width / 2, height / 2, 0));
 			Vector3 mouse = Input.mousePosition;
-			if (p.z > 0 && Mathf.Abs(mouse.x - p.x) <= width * scale / 2 && Mathf.Abs(mouse.y - p.y) <= height * scale / 2)
+			if (p.z > 0 && Mathf.Abs(mouse.x - p.x) <= corner.x - p.x && Mathf.Abs(mouse.y - p.y) <= corner.y - p.y)
 				return true;
 		}
 		return false;
