@@ -32,7 +32,7 @@ public class AboutUI : MonoBehaviour
 		title.transform.localPosition = new Vector3(title.transform.localPosition.x*CONTROLLER.MinScaleRatio , title.transform.localPosition.y*CONTROLLER.MinScaleRatio, -1);
 	}
 	
-	public void FixedUpdate () 
+	public void Update () 
 	{
 		if(ActivateAboutControls)
 		{

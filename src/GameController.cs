@@ -564,8 +564,16 @@ public class GameController : MonoBehaviour {
 			break;
 		}
 		if( CONTROLLER.isInGame ){
-			CheckHWInput();
 			AnnounceTheWinner();
+		}
+	}
+	
+	/// <summary>
+	/// Checks the HW input every frame, a key press is seen in its own frame only.
+	/// </summary>
+	private void Update () {
+		if( CONTROLLER.isInGame ){
+			CheckHWInput();
 		}
 	}
 	
@@ -1805,6 +1813,7 @@ public class GameController : MonoBehaviour {
 		if(strikeBy == "user"){
 			if(userCoin == "white"){
 				if(noOfPocketedWhiteCoins >= 1){
+					BringTheQueenOnTop(pocketedWhiteCoinsArray, noOfPocketedWhiteCoins);
 					noOfPocketedWhiteCoins --;
 					CoinInfo lastPocketedWhiteCoin = pocketedWhiteCoinsArray[noOfPocketedWhiteCoins];
 					
@@ -1814,6 +1823,7 @@ public class GameController : MonoBehaviour {
 			}
 			else if(userCoin == "black"){
 				if(noOfPocketedBlackCoins >= 1){
+					BringTheQueenOnTop(pocketedBlackCoinsArray, noOfPocketedBlackCoins);
 					noOfPocketedBlackCoins --;
 					CoinInfo lastPocketedBlackCoin = pocketedBlackCoinsArray[noOfPocketedBlackCoins];
 					
@@ -1825,6 +1835,7 @@ public class GameController : MonoBehaviour {
 		else if(strikeBy == "computer"){
 			if(computerCoin == "white"){
 				if(noOfPocketedWhiteCoins >= 1){
+					BringTheQueenOnTop(pocketedWhiteCoinsArray, noOfPocketedWhiteCoins);
 					noOfPocketedWhiteCoins --;
 					CoinInfo lastPocketedWhiteCoin = pocketedWhiteCoinsArray[noOfPocketedWhiteCoins];
 					
@@ -1834,6 +1845,7 @@ public class GameController : MonoBehaviour {
 			}
 			else if(computerCoin == "black"){
 				if(noOfPocketedBlackCoins >= 1){
+					BringTheQueenOnTop(pocketedBlackCoinsArray, noOfPocketedBlackCoins);
 					noOfPocketedBlackCoins --;
 					CoinInfo lastPocketedBlackCoin = pocketedBlackCoinsArray[noOfPocketedBlackCoins];
 					
@@ -1841,6 +1853,29 @@ public class GameController : MonoBehaviour {
 					PlaceTheDueInTheCircle(lastPocketedBlackCoin);
 				}
 			}
+		}
+	}
+	
+	/// <summary>
+	/// Brings the queen on top of the pocketed coins, as own coins may be pocketed after it in the same shot.
+	/// </summary>
+	private void BringTheQueenOnTop(CoinInfo[] pocketedCoinsArray, int noOfPocketedCoins){
+		int queenPocketedIndex = System.Array.IndexOf(pocketedCoinsArray, coin[queenIndex], 0, noOfPocketedCoins);
+		if(queenPocketedIndex >= 0){
+			CoinInfo t0 = pocketedCoinsArray[queenPocketedIndex];
+			CoinInfo t1 = pocketedCoinsArray[noOfPocketedCoins - 1];
+			
+			Vector2 tp = t0.menuPosition;
+			t0.menuPosition = t1.menuPosition;
+			t0.p0 = t1.menuPosition;
+			t0.p1 = t1.menuPosition;
+			
+			t1.menuPosition = tp;
+			t1.p0 = tp;
+			t1.p1 = tp;
+			
+			pocketedCoinsArray[queenPocketedIndex] = t1;
+			pocketedCoinsArray[noOfPocketedCoins - 1] = t0;
 		}
 	}
 	
@@ -2577,7 +2612,8 @@ public class GameController : MonoBehaviour {
 			}
 		}
 		if(f){
-			f = !IsObstacleCoinOnTheWayForBackShot(strikerCollisionVector3, preferredStrikerPosition, carromMenRadius + strikerRadius);
+			Vector3 reboundVector3 = new Vector3((preferredStrikerPos.x + selectedComputerCoinPosition.x)/2, 0, boardRightBottom.transform.position.z - strikerRadius);	// where the striker meets the board edge
+			f = !IsObstacleCoinOnTheWayForBackShot(reboundVector3, preferredStrikerPosition, carromMenRadius + strikerRadius);
 		}
 		return f;
 	}

@@ -68,7 +68,7 @@ public class GameModeUI : MonoBehaviour
 		}
 	}
 	
-	public void FixedUpdate () 
+	public void Update () 
 	{
 		if(ActivateGameModeControls)
 		{
@@ -99,6 +99,11 @@ public class GameModeUI : MonoBehaviour
 					JumpToGame(i);
 					touchCord = new Vector3(3000,3000,3000);
 				}
+			}
+			else
+			{
+				Buttons[i*2].transform.localPosition = OriginalPos[i];
+				Buttons[(i+1) * 2 -1].transform.localPosition = CONTROLLER.HIDEPOS;
 			}
 		}
 	}

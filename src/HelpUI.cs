@@ -94,7 +94,7 @@ public class HelpUI : MonoBehaviour
 			
 		}
 	}
-	public void FixedUpdate ()
+	public void LateUpdate ()
 	{
 		if(ActivateHelpControls)
 		{

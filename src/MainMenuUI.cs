@@ -68,7 +68,7 @@ public class MainMenuUI : MonoBehaviour
 		}
 	}
 	
-	public void FixedUpdate () 
+	public void Update () 
 	{
 		if(ActivateMenuControls)
 		{

@@ -67,7 +67,7 @@ public class OptionsUI : MonoBehaviour {
             Buttons[7].transform.localPosition = CONTROLLER.HIDEPOS;
         }
 	}
-    public void FixedUpdate() {
+    public void Update() {
         if (ActivateOptionsControls) {
             CheckTouchInput();
             CheckHWInput();

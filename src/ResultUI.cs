@@ -40,7 +40,7 @@ public class ResultUI : MonoBehaviour {
             Buttons[((i + 1) * 2) - 1].transform.localPosition = CONTROLLER.HIDEPOS;
         }
     }
-    public void FixedUpdate() {
+    public void Update() {
         if (ActivateResultControls) {
             CheckTouchInput();
         }

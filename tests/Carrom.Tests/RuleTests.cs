@@ -61,6 +61,21 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void AFoulPocketingTheQueenThenAnOwnCoinPutsBothBackOnTheBoard()
+	{
+		Play.PlayerTurn();
+		CoinInfo queen = Play.Coin("Queen");
+		CoinInfo white = Play.Coin("White");
+		Play.Place(queen, -200, 200);	// first in the coins: pocketed before the white
+		Play.Place(white, 200, 200);
+		PocketTheStriker();
+		Play.Settle();
+		Assert.Equal("onBoard", queen.coinStatus);
+		Assert.InRange(Play.Distance(queen, 0, 0), 0, 70);
+		Assert.Equal("onBoard", white.coinStatus);
+	}
+
+	[Fact]
 	public void APocketedQueenNotCoveredInTheNextShotGoesBackToTheCentre()
 	{
 		Play.PlayerTurn();
