@@ -1858,24 +1858,18 @@ public class GameController : MonoBehaviour {
 	
 	/// <summary>
 	/// Brings the queen on top of the pocketed coins, as own coins may be pocketed after it in the same shot.
+	/// The top coin takes the queen's place in the row; the queen goes back on the board next.
 	/// </summary>
 	private void BringTheQueenOnTop(CoinInfo[] pocketedCoinsArray, int noOfPocketedCoins){
 		int queenPocketedIndex = System.Array.IndexOf(pocketedCoinsArray, coin[queenIndex], 0, noOfPocketedCoins);
 		if(queenPocketedIndex >= 0){
-			CoinInfo t0 = pocketedCoinsArray[queenPocketedIndex];
-			CoinInfo t1 = pocketedCoinsArray[noOfPocketedCoins - 1];
+			CoinInfo topCoin = pocketedCoinsArray[noOfPocketedCoins - 1];
+			topCoin.menuPosition = coin[queenIndex].menuPosition;
+			topCoin.p0 = topCoin.menuPosition;
+			topCoin.p1 = topCoin.menuPosition;
 			
-			Vector2 tp = t0.menuPosition;
-			t0.menuPosition = t1.menuPosition;
-			t0.p0 = t1.menuPosition;
-			t0.p1 = t1.menuPosition;
-			
-			t1.menuPosition = tp;
-			t1.p0 = tp;
-			t1.p1 = tp;
-			
-			pocketedCoinsArray[queenPocketedIndex] = t1;
-			pocketedCoinsArray[noOfPocketedCoins - 1] = t0;
+			pocketedCoinsArray[queenPocketedIndex] = topCoin;
+			pocketedCoinsArray[noOfPocketedCoins - 1] = coin[queenIndex];
 		}
 	}
 	
