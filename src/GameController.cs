@@ -1396,7 +1396,7 @@ public class GameController : MonoBehaviour {
 		float b = AngleBetweenTwoVectors(startingVector, betweenVector);
 		b = (b+360) % 360;
 		
-		float c = Mathf.Abs((float)(a - b));
+		float c = Mathf.Abs(a - b);
 		float d = DistanceBetweenTwoVector2s(startingVector, betweenVector);
 		
 		float e = Mathf.Sin( c*DEG2RAD) * d;

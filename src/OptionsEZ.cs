@@ -40,7 +40,7 @@ public class OptionsEZ : MonoBehaviour
 	{
 		for (int i = 0; i < MenuBtns.Length; i++)
 		{
-			MenuBtns[i].Data = (int)i;
+			MenuBtns[i].Data = i;
 
 			//Add Delegate
 			MenuBtns[i].SetValueChangedDelegate(MenuSelected);

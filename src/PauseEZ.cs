@@ -34,7 +34,7 @@ public class PauseEZ : MonoBehaviour
 	{
 		for (int i = 0; i < MenuBtns.Length; i++)
 		{
-			MenuBtns[i].Data = (int)i;
+			MenuBtns[i].Data = i;
 			
 			//Add Delegate
 			MenuBtns[i].SetValueChangedDelegate(MenuSelected);
