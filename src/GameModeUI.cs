@@ -13,7 +13,7 @@ public class GameModeUI : MonoBehaviour
 	private Vector2[] MinTouch = new Vector2[3];
 	private Vector2[] MaxTouch = new Vector2[3];
 	private Vector2 touchScale;
-	private Vector3 touchCord = new Vector3(3000,3000,3000);
+	private Vector3 touchCord = CONTROLLER.HIDEPOS;
 	
 	private bool ActivateGameModeControls;
 	
@@ -97,7 +97,7 @@ public class GameModeUI : MonoBehaviour
 					Buttons[i*2].transform.localPosition = OriginalPos[i];
 					Buttons[(i+1) * 2 -1].transform.localPosition = CONTROLLER.HIDEPOS;
 					JumpToGame(i);
-					touchCord = new Vector3(3000,3000,3000);
+					touchCord = CONTROLLER.HIDEPOS;
 				}
 			}
 			else

@@ -12,7 +12,7 @@ public class OptionsUI : MonoBehaviour {
     private Vector2[] MaxTouch = new Vector2[4];
     private Vector2 touchScale;
     private bool ActivateOptionsControls = false;
-    private Vector3 touchCord = new Vector3(3000, 3000, 3000);
+    private Vector3 touchCord = CONTROLLER.HIDEPOS;
     private Vector3 mouseCord;
     public void Start() {
         instance = this;
@@ -90,12 +90,12 @@ public class OptionsUI : MonoBehaviour {
 				if (CONTROLLER.soundOn) {
 					Buttons[1].transform.localPosition = OriginalPos[0];
 					JumpToOptions(0);
-					touchCord = new Vector3(3000, 3000, 3000);
+					touchCord = CONTROLLER.HIDEPOS;
 				}
 				else {
 					Buttons[3].transform.localPosition = OriginalPos[0];
 					JumpToOptions(1);
-					touchCord = new Vector3(3000, 3000, 3000);
+					touchCord = CONTROLLER.HIDEPOS;
 				}
 			}
 		}
@@ -122,12 +122,12 @@ public class OptionsUI : MonoBehaviour {
                 if (CONTROLLER.guideLineOn) {
                     Buttons[5].transform.localPosition = OriginalPos[1];
                     JumpToOptions(2);
-                    touchCord = new Vector3(3000, 3000, 3000);
+                    touchCord = CONTROLLER.HIDEPOS;
                 }
                 else {
                     Buttons[7].transform.localPosition = OriginalPos[1];
                     JumpToOptions(3);
-                    touchCord = new Vector3(3000, 3000, 3000);
+                    touchCord = CONTROLLER.HIDEPOS;
                 }
             }
         }

@@ -99,7 +99,7 @@ public class PauseEZ : MonoBehaviour
 	void callTheGameBack()
 	{
 		CONTROLLER.isInGame = true;
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		GameController.instance.action = GameController.instance.preAction;
 		GameController.instance.GameCam.gameObject.active = true;
 	}

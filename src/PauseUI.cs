@@ -11,7 +11,7 @@ public class PauseUI : MonoBehaviour {
     private Vector2[] MaxTouch = new Vector2[5];
     private Vector2 touchScale;
     private bool ActivatePauseControls = false;
-    private Vector3 touchCord = new Vector3(3000, 3000, 3000);
+    private Vector3 touchCord = CONTROLLER.HIDEPOS;
     private Vector3 mouseCord;
     public void Start() {
         instance = this;
@@ -63,7 +63,7 @@ public class PauseUI : MonoBehaviour {
 	                Buttons[i * 2].transform.localPosition = OriginalPos[i];
 			        Buttons[((i + 1) * 2) - 1].transform.localPosition = CONTROLLER.HIDEPOS;
 			        JumpToMenu(i);
-					touchCord = new Vector3(3000, 3000, 3000);
+					touchCord = CONTROLLER.HIDEPOS;
 		        }
             }
 		    else {
@@ -108,7 +108,7 @@ public class PauseUI : MonoBehaviour {
         }
         else {
             hideTheMenu();
-            Screen.sleepTimeout = -1;
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
             GameController.instance.ResetTheGame();
             CONTROLLER.isInGame = true;
             CONTROLLER.isPaused = false;
@@ -122,7 +122,7 @@ public class PauseUI : MonoBehaviour {
     }
 	private void callTheGameBack() {
 		CONTROLLER.isInGame = true;
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         GameController.instance.action = GameController.instance.preAction;
         GameController.instance.GameCam.gameObject.active = true;
     }

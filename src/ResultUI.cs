@@ -10,7 +10,7 @@ public class ResultUI : MonoBehaviour {
     private Vector2[] MaxTouch = new Vector2[2];
     private Vector2 touchScale;
     private bool ActivateResultControls = false;
-    private Vector3 touchCord = new Vector3(3000, 3000, 3000);
+    private Vector3 touchCord = CONTROLLER.HIDEPOS;
     private Vector3 mouseCord;
     private GameObject resultWin;
     private GameObject resultLost;
@@ -78,7 +78,7 @@ public class ResultUI : MonoBehaviour {
                 GameController.instance.action = -1;
 				CONTROLLER.isInGame = false;
 				CONTROLLER.isPaused = false;
-            	Screen.sleepTimeout = -2;
+            	Screen.sleepTimeout = SleepTimeout.SystemSetting;
 				MainMenuEZ.instance.ShowMainMenu();
                 HideResult();
                 break;
