@@ -895,8 +895,7 @@ public class GameController : MonoBehaviour {
 	private void CheckAndPlayBoardCollisionSound(CoinInfo v){
 		if(CONTROLLER.soundOn){
 			if((v.coinStatus == "onBoard") && (v.len > 5f)){
-				float volume =0f;
-				volume =v.len/30f;
+				float volume =v.len/30f;
 				
 				if(volume>1.0f){
 					volume =1.0f;				
@@ -914,8 +913,7 @@ public class GameController : MonoBehaviour {
 	/// </param>
 	private void CheckAndPlayCoinCollisionSound(float collisionSpeed){
 		if(CONTROLLER.soundOn){
-			float volume =0f;
-			volume =collisionSpeed/25f;
+			float volume =collisionSpeed/25f;
 			if(volume>1.0f){
 				volume =1.0f;				
 			}			
@@ -1105,8 +1103,7 @@ public class GameController : MonoBehaviour {
 	/// V2.
 	/// </param>
 	private float DotP(CoinInfo v1, CoinInfo v2){
-		float s = v1.vx*v2.vx + v1.vy * v2.vy;
-		return s;
+		return v1.vx*v2.vx + v1.vy * v2.vy;
 	}
 	
 	/// <summary>
@@ -1126,8 +1123,7 @@ public class GameController : MonoBehaviour {
 	/// </param>
 	private Vector2 ProjectVector(CoinInfo v1, float dx, float dy){
 		float s = v1.vx * dx + v1.vy * dy;
-		Vector2 v2 = new Vector2(s*dx, s*dy);
-		return v2;
+		return new Vector2(s*dx, s*dy);
 	}
 	
 	/// <summary>
@@ -1287,8 +1283,7 @@ public class GameController : MonoBehaviour {
 		for (int i = 0; i < noOfCoins; i++){
 			
 			CoinInfo c = coin[i];
-			Vector3 tempPost = new Vector3(c.p1.x, 0, c.p1.y);
-			c.clip.transform.position = tempPost;
+			c.clip.transform.position = new Vector3(c.p1.x, 0, c.p1.y);
 		}
 	}
 	
@@ -1299,8 +1294,7 @@ public class GameController : MonoBehaviour {
 		int stillCnt = 0;
 		for (int i=0; i< noOfCoins; i++){
 			CoinInfo c = coin[i];
-			Vector3 tempPost = new Vector3(c.p1.x, 0, c.p1.y);
-			c.clip.transform.position = tempPost;
+			c.clip.transform.position = new Vector3(c.p1.x, 0, c.p1.y);
 			
 			c.p0  = c.p1;
 			UpdateVector(c, false);
@@ -1363,8 +1357,7 @@ public class GameController : MonoBehaviour {
 		for (int i = 0; i < noOfCoins; i++){
 			CoinInfo c = coin[i];
 			if(c.type != "Striker"){
-				Vector3 tempPost = new Vector3(c.p1.x, 0, c.p1.y);
-				c.clip.transform.position = tempPost;
+				c.clip.transform.position = new Vector3(c.p1.x, 0, c.p1.y);
 			}
 		}
 	}
@@ -1898,9 +1891,8 @@ public class GameController : MonoBehaviour {
 					t1.p0 = tp;
 					t1.p1 = tp;
 					
-					CoinInfo tempCoinInfo = t0;
 					pocketedWhiteCoinsArray[pocketedIndex] = t1;
-					pocketedWhiteCoinsArray[decreasedIndex] = tempCoinInfo;
+					pocketedWhiteCoinsArray[decreasedIndex] = t0;
 				}
 				else if(pocketedIndex == 0){
 					isWhiteCoinExceptQueen = false;
@@ -1941,9 +1933,8 @@ public class GameController : MonoBehaviour {
 					t1.p0 = tp;
 					t1.p1 = tp;
 					
-					CoinInfo tempCoinInfo = t0;
 					pocketedBlackCoinsArray[pocketedIndex] = t1;
-					pocketedBlackCoinsArray[decreasedIndex] = tempCoinInfo;
+					pocketedBlackCoinsArray[decreasedIndex] = t0;
 				}
 				else if(pocketedIndex == 0){
 					isBlackCoinExceptQueen = false;
@@ -2759,8 +2750,7 @@ public class GameController : MonoBehaviour {
 		float x = v1.x - v2.x;
 		float z = v1.z - v2.z;
 
-		float len = Mathf.Sqrt(x * x + z * z);
-		return len;
+		return Mathf.Sqrt(x * x + z * z);
 	}
 	
 	/// <summary>
@@ -2779,9 +2769,7 @@ public class GameController : MonoBehaviour {
 		float x = v1.x - v2.x;
 		float z = v1.z - v2.z;
 		
-		float q = Mathf.Atan2(x, z) * RAD2DEG;
-		
-		return q;
+		return Mathf.Atan2(x, z) * RAD2DEG;
 	}
 	
 	/// <summary>
@@ -2794,7 +2782,6 @@ public class GameController : MonoBehaviour {
 	/// Screen vector3.
 	/// </param>
 	private Vector3 ConvertScreenToWorldCoordinates(Vector3 screenVector3 ){
-		Vector3 worldVector3 = new Vector3(screenVector3.x - screenWidthBy2, 0, screenVector3.z - screenHeightBy2);
-		return worldVector3;
+		return new Vector3(screenVector3.x - screenWidthBy2, 0, screenVector3.z - screenHeightBy2);
 	}
 }
