@@ -377,8 +377,8 @@ public class GameController : MonoBehaviour {
 			userCoin 	= "black";
 			computerCoin = "white";
 
-			float striketPositionX = Random.Range(-110f * CONTROLLER.MinScaleRatio, 110f * CONTROLLER.MinScaleRatio);
-			striker.transform.position = new Vector3(striketPositionX,0f, Mathf.Abs(strikerInitPosition.z));
+			float strikerPositionX = Random.Range(-110f * CONTROLLER.MinScaleRatio, 110f * CONTROLLER.MinScaleRatio);
+			striker.transform.position = new Vector3(strikerPositionX,0f, Mathf.Abs(strikerInitPosition.z));
 			whiteCoinIndicator.transform.position = new Vector3(165f, 0f, 317.5f) * CONTROLLER.MinScaleRatio;
 			blackCoinIndicator.transform.position = new Vector3(-165f, 0f, 317.5f) * CONTROLLER.MinScaleRatio;
 			rotationIndicator.transform.position = new Vector3(0f, 0f, 0f);
@@ -408,12 +408,12 @@ public class GameController : MonoBehaviour {
 		CoinInfo[] mediumAreaCoins = new CoinInfo[20];
 		CoinInfo[] mediumAreaOppCoins = new CoinInfo[20];
 			
-		int noOfCoinsA = 0;
-		int noOfCoinsB = 0;
-		int noOfCoinsC = 0;
-		int noOfCoinsD = 0;
-		int noOfCoinsE = 0;
-		int noOfCoinsF = 0;
+		int noOfCoinsInShortestArea = 0;
+		int noOfCoinsInShortestAreaOpp = 0;
+		int noOfCoinsInLargestArea = 0;
+		int noOfCoinsInLargestAreaOpp = 0;
+		int noOfCoinsInMediumArea = 0;
+		int noOfCoinsInMediumAreaOpp = 0;
 		
 		int noOfSACoins = 0;
 		int noOfSAOPPCoins = 0;
@@ -426,42 +426,42 @@ public class GameController : MonoBehaviour {
 			CoinInfo currentCoin = coin[i];
 			if(currentCoin.coinStatus == "onBoard"){
 				if(currentCoin.clip.transform.position.x >= 0 && currentCoin.clip.transform.position.z <= computerRightBoundary.transform.position.z - (strikerRadius + carromMenRadius)){	// 1- smallest	
-					noOfCoinsA ++;
+					noOfCoinsInShortestArea ++;
 					if((computerCoin == "white" && currentCoin.type == "White") || (computerCoin == "black" && currentCoin.type == "Black" )){
 						shortestAreaCoins[noOfSACoins] = currentCoin;
 						noOfSACoins ++;
 					}
 				}
 				else if(currentCoin.clip.transform.position.x <0 && currentCoin.clip.transform.position.z <= computerRightBoundary.transform.position.z - (strikerRadius + carromMenRadius)){	// 2- smallest	
-					noOfCoinsB ++;
+					noOfCoinsInShortestAreaOpp ++;
 					if((computerCoin == "white" && currentCoin.type == "White") || (computerCoin == "black" && currentCoin.type == "Black" )){
 						shortestAreaOppCoins[noOfSAOPPCoins] = currentCoin;
 						noOfSAOPPCoins ++;
 					}
 				}
 				else if(currentCoin.clip.transform.position.x >= 0 && currentCoin.clip.transform.position.z >= computerRightBoundary.transform.position.z + (strikerRadius + carromMenRadius)){	// 1- largest	
-					noOfCoinsC ++;
+					noOfCoinsInLargestArea ++;
 					if((computerCoin == "white" && currentCoin.type == "White") || (computerCoin == "black" && currentCoin.type == "Black" )){
 						largestAreaCoins[noOfLACoins] = currentCoin;
 						noOfLACoins ++;
 					}
 				}
 				else if(currentCoin.clip.transform.position.x <0 && currentCoin.clip.transform.position.z >= computerRightBoundary.transform.position.z + (strikerRadius + carromMenRadius)){	// 2- largest	
-					noOfCoinsD ++;
+					noOfCoinsInLargestAreaOpp ++;
 					if((computerCoin == "white" && currentCoin.type == "White") || (computerCoin == "black" && currentCoin.type == "Black" )){
 						largestAreaOppCoins[noOfLAOPPCoins] = currentCoin;
 						noOfLAOPPCoins ++;
 					}
 				}
 				else if(currentCoin.clip.transform.position.x >= 0){	// 1- medium	
-					noOfCoinsE ++;
+					noOfCoinsInMediumArea ++;
 					if((computerCoin == "white" && currentCoin.type == "White") || (computerCoin == "black" && currentCoin.type == "Black" )){
 						mediumAreaCoins[noOfMACoins] = currentCoin;
 						noOfMACoins ++;
 					}
 				}
 				else if(currentCoin.clip.transform.position.x <0){	// 2- medium
-					noOfCoinsF ++;
+					noOfCoinsInMediumAreaOpp ++;
 					if((computerCoin == "white" && currentCoin.type == "White") || (computerCoin == "black" && currentCoin.type == "Black" )){
 						mediumAreaOppCoins[noOfMAOPPCoins] = currentCoin;
 						noOfMAOPPCoins ++;
@@ -1394,11 +1394,11 @@ public class GameController : MonoBehaviour {
 		
 		float e = Mathf.Sin( c*DEG2RAD) * d;
 		
-		bool f = false;
+		bool canCollide = false;
 		if(c < 90 && e - sumOfRadius < 0){	// add carommanRadius here.
-			f = true;
+			canCollide = true;
 		}
-		return f;
+		return canCollide;
 	}
 	
 	/// <summary>
@@ -1415,20 +1415,20 @@ public class GameController : MonoBehaviour {
 	/// Destination position.
 	/// </param>
 	private bool IsObstacleCoinOnTheWayForBackShot(Vector3 strikingComputerCoinPos, Vector3 destinationPos, float sumOfRadius){
-		bool a = false;
+		bool isObstacleCoin = false;
 		
 		for(int i = 0; i < noOfCoins; i++){
 			CoinInfo v = coin[i];
 			if(v.coinStatus == "onBoard"){
 				if(i != strikerIndex){
-					a = CanCoinCollideOnItsPath(strikingComputerCoinPos, destinationPos, v.clip.transform.position, sumOfRadius);
+					isObstacleCoin = CanCoinCollideOnItsPath(strikingComputerCoinPos, destinationPos, v.clip.transform.position, sumOfRadius);
 				}
 			}
-			if(a){
+			if(isObstacleCoin){
 				break;
 			}
 		}
-		return a;
+		return isObstacleCoin;
 	}
 	
 	/// <summary>
@@ -1448,20 +1448,20 @@ public class GameController : MonoBehaviour {
 	/// Destination position.
 	/// </param>
 	private bool IsObstacleCoinOnTheWay(CoinInfo selectedComputerCoin, Vector3 strikingComputerCoinPos, Vector3 destinationPos, float sumOfRadius){
-		bool a = false;
+		bool isObstacleCoin = false;
 		
 		for(int i = 0; i < noOfCoins; i++){
 			CoinInfo v = coin[i];
 			if(v.coinStatus == "onBoard" && selectedComputerCoin.clip != v.clip){
 				if(i != strikerIndex){
-					a = CanCoinCollideOnItsPath(strikingComputerCoinPos, destinationPos, v.clip.transform.position, sumOfRadius);
+					isObstacleCoin = CanCoinCollideOnItsPath(strikingComputerCoinPos, destinationPos, v.clip.transform.position, sumOfRadius);
 				}
 			}
-			if(a){
+			if(isObstacleCoin){
 				break;
 			}
 		}
-		return a;
+		return isObstacleCoin;
 	}
 	
 	/// <summary>
@@ -1541,9 +1541,9 @@ public class GameController : MonoBehaviour {
 				float dx = x0/distanceBetweenCarromAndHole;	//unit vector
 				float dz = z0/distanceBetweenCarromAndHole;	//unit vector
 				
-				float sumOfRadiuss = carromMenRadius + strikerRadius;
+				float sumOfRadius = carromMenRadius + strikerRadius;
 				
-				strikerCollisionVector3 = selectedComputerCoinPosition + new Vector3(dx * sumOfRadiuss, 0, dz * sumOfRadiuss);
+				strikerCollisionVector3 = selectedComputerCoinPosition + new Vector3(dx * sumOfRadius, 0, dz * sumOfRadius);
 				
 				if((computerSelectedSpotToCoin == 1) 
 				||(computerSelectedSpotToCoin == 3)){
@@ -1706,9 +1706,9 @@ public class GameController : MonoBehaviour {
 	private void AvoidIgnorancesOfEdgeCollision(){
 		float a = Mathf.Abs(selectedComputerCoinPosition.x - strikerCollisionVector3.x);
 		float b = Mathf.Abs(selectedComputerCoinPosition.z - strikerCollisionVector3.z);
-		float sumOfRadiuss = carromMenRadius + strikerRadius;
+		float sumOfRadius = carromMenRadius + strikerRadius;
 		
-		if(Mathf.Abs(sumOfRadiuss - a) < 3){
+		if(Mathf.Abs(sumOfRadius - a) < 3){
 			if(selectedComputerCoinPosition.x < strikerCollisionVector3.x){
 				strikerCollisionVector3.x -= 3f;
 			}
@@ -1716,7 +1716,7 @@ public class GameController : MonoBehaviour {
 				strikerCollisionVector3.x += 3f;
 			}
 		}
-		else if(Mathf.Abs(sumOfRadiuss - b) < 3){
+		else if(Mathf.Abs(sumOfRadius - b) < 3){
 			if(selectedComputerCoinPosition.z < strikerCollisionVector3.z){
 				strikerCollisionVector3.z -= 3f;
 			}
@@ -2580,27 +2580,27 @@ public class GameController : MonoBehaviour {
 	/// Preferred striker position.
 	/// </param>
 	private bool CanPositionTheStrikerForBackShot(Vector3 preferredStrikerPos){
-		float a = strikerRadius + carromMenRadius + 1f;
+		float minDistance = strikerRadius + carromMenRadius + 1f;
 
-		bool f = true;
-		float d;
+		bool isPlaceFound = true;
+		float distance;
 		for(int i = 0; i < (coinIndexArrayLength); i ++){
 			int j = coinIndexArrayForStrikerPosition[i];
 			if(j != strikerIndex){
 				CoinInfo cc = coin[j];
-				d = DistanceBetweenTwoVector2s(preferredStrikerPos, cc.clip.transform.position);
+				distance = DistanceBetweenTwoVector2s(preferredStrikerPos, cc.clip.transform.position);
 				
-				if(d < a ){
-					f = false;
+				if(distance < minDistance ){
+					isPlaceFound = false;
 					break;
 				}
 			}
 		}
-		if(f){
+		if(isPlaceFound){
 			Vector3 reboundVector3 = new Vector3((preferredStrikerPos.x + selectedComputerCoinPosition.x)/2, 0, boardRightBottom.transform.position.z - strikerRadius);	// where the striker meets the board edge
-			f = !IsObstacleCoinOnTheWayForBackShot(reboundVector3, preferredStrikerPosition, carromMenRadius + strikerRadius);
+			isPlaceFound = !IsObstacleCoinOnTheWayForBackShot(reboundVector3, preferredStrikerPosition, carromMenRadius + strikerRadius);
 		}
-		return f;
+		return isPlaceFound;
 	}
 	
 	/// <summary>
@@ -2617,26 +2617,26 @@ public class GameController : MonoBehaviour {
 	/// Target computer carrom.
 	/// </param>
 	private bool CanPositionTheStriker(Vector3 preferredStrikerPos, CoinInfo targetComputerCoin){
-		float a = strikerRadius + carromMenRadius + 1f;
+		float minDistance = strikerRadius + carromMenRadius + 1f;
 
-		bool f = true;
-		float d;
+		bool isPlaceFound = true;
+		float distance;
 		for(int i = 0; i < (coinIndexArrayLength); i ++){
 			int j = coinIndexArrayForStrikerPosition[i];
 			if(j != strikerIndex){
 				CoinInfo cc = coin[j];
-				d = DistanceBetweenTwoVector2s(preferredStrikerPos, cc.clip.transform.position);
+				distance = DistanceBetweenTwoVector2s(preferredStrikerPos, cc.clip.transform.position);
 				
-				if(d < a ){
-					f = false;
+				if(distance < minDistance ){
+					isPlaceFound = false;
 					break;
 				}
 			}
 		}
-		if(f){
-			f = !IsObstacleCoinOnTheWay( targetComputerCoin, strikerCollisionVector3, preferredStrikerPosition, carromMenRadius + strikerRadius);
+		if(isPlaceFound){
+			isPlaceFound = !IsObstacleCoinOnTheWay( targetComputerCoin, strikerCollisionVector3, preferredStrikerPosition, carromMenRadius + strikerRadius);
 		}
-		return f;
+		return isPlaceFound;
 	}
 	
 	/// <summary>
@@ -2644,23 +2644,23 @@ public class GameController : MonoBehaviour {
 	/// </summary>
 	private void PositionTheStriker(){
 		
-		float a = strikerRadius + carromMenRadius + 1f;
+		float minDistance = strikerRadius + carromMenRadius + 1f;
 
-		bool f = true;
-		float d;
+		bool isPlaceFound = true;
+		float distance;
 		for(int i = 0; i < (coinIndexArrayLength); i ++){
 			int j = coinIndexArrayForStrikerPosition[i];
 			if(j != strikerIndex){
 				CoinInfo cc = coin[j];
-				d = DistanceBetweenTwoVector2s(preferredStrikerPosition, cc.clip.transform.position);
+				distance = DistanceBetweenTwoVector2s(preferredStrikerPosition, cc.clip.transform.position);
 				
-				if(d < a ){
-					f = false;
+				if(distance < minDistance ){
+					isPlaceFound = false;
 					break;
 				}
 			}
 		}
-		if(!f){
+		if(!isPlaceFound){
 			if(preferredStrikerPositioningSide == "right"){
 				preferredStrikerPosition.x = strikerOriginX + strikerTempX;
 				if(preferredStrikerPosition.x >= strikerPositionRightBoundary.transform.position.x){
@@ -2688,10 +2688,10 @@ public class GameController : MonoBehaviour {
 			
 			if(rightSideLimitReached && leftSideLimitReached){
 				preferredStrikerPosition.x = strikerOriginX;
-				f = true;
+				isPlaceFound = true;
 			}
 		}
-		if(f){
+		if(isPlaceFound){
 			striker.transform.position = preferredStrikerPosition;	
 		}
 		else{
