@@ -53,15 +53,15 @@ public class HelpEZ : MonoBehaviour
 		for (_index = 0; _index < _numElements; _index++)
 		{
 			CONTROLLER.HelpText[_index] = new HelpInfo();
-			XMLNode _node2 = (_node["carrom"] as System.Collections.ArrayList)[0] as XMLNode;
-			System.Collections.ArrayList _arr1 = _node2["body"] as System.Collections.ArrayList;
-			XMLNode _node3 = (_arr1[_index] as XMLNode);
-			System.Collections.ArrayList _arr = _node3["title"] as System.Collections.ArrayList;
-			XMLNode _node4 = _arr[0] as XMLNode;
-			CONTROLLER.HelpText[_index].title = _node4["_text"] as string;
-			_arr = _node3["desc"] as System.Collections.ArrayList;
-			_node4 = _arr[0] as XMLNode;
-			CONTROLLER.HelpText[_index].desc = _node4["_text"] as string;
+			XMLNode _carromNode = (_node["carrom"] as System.Collections.ArrayList)[0] as XMLNode;
+			System.Collections.ArrayList _bodies = _carromNode["body"] as System.Collections.ArrayList;
+			XMLNode _bodyNode = (_bodies[_index] as XMLNode);
+			System.Collections.ArrayList _textList = _bodyNode["title"] as System.Collections.ArrayList;
+			XMLNode _textNode = _textList[0] as XMLNode;
+			CONTROLLER.HelpText[_index].title = _textNode["_text"] as string;
+			_textList = _bodyNode["desc"] as System.Collections.ArrayList;
+			_textNode = _textList[0] as XMLNode;
+			CONTROLLER.HelpText[_index].desc = _textNode["_text"] as string;
 			
 		}
 		SetTheText();
@@ -76,9 +76,9 @@ public class HelpEZ : MonoBehaviour
 			str = str + CONTROLLER.HelpText[i].title + " " + CONTROLLER.HelpText[i].desc + "\n\n";
 		}
 		GameObject _itemToAdd = GameObject.Find("MenuHolder/EZGUI/03_Help/01_TextItem");
-		UIListItemContainer _itemContainerA = _itemToAdd.GetComponent<UIListItemContainer>();
+		UIListItemContainer _itemContainer = _itemToAdd.GetComponent<UIListItemContainer>();
 		spriteText.Text = str;
-		scrollList.InsertItem(_itemContainerA, 0);
+		scrollList.InsertItem(_itemContainer, 0);
 	}
 	
 	public void ShowHelpMenu()

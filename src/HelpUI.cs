@@ -24,7 +24,7 @@ public class HelpUI : MonoBehaviour
 	
 	private Vector2 mouseCord;
 	private Vector2 touchCord;
-	private bool touchBool = true;
+	private bool isNewTouch = true;
 	private float mouseDelta = 0;
 	private float touchDelta = 0;
 	private Vector2[] mousePos = new Vector2[2];
@@ -80,15 +80,15 @@ public class HelpUI : MonoBehaviour
 			{
 				touchCord = RenderingCamera.ScreenToWorldPoint(touch.position);
 				
-				if(touchBool)
+				if(isNewTouch)
 				{
 					touchPos[0] = touch.position;
-					touchBool = false;
+					isNewTouch = false;
 				}
 			}
 			if(Input.touchCount == 0)
 			{
-				touchBool = true;
+				isNewTouch = true;
 			}
 				CheckTouchInput();
 			
